@@ -28,7 +28,7 @@ namespace iTrace
             pReader.ConfigurationDirectory = appPath + "\\resource";
 
             // The sample image path is fixed, so every request decodes the same file.
-            String fileName = appPath + "\\resource\\000000000000001.bmp";
+            String fileName = System.IO.Path.Combine(appPath, "resource", "000000000000001.bmp");
             System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(fileName);
             System.Drawing.Bitmap bmpResultImage = null;
             string serialNumber = "";
