@@ -43,6 +43,12 @@ namespace iTrace
             {
                 context.Response.Write("Error" + var);
             }
+            finally
+            {
+                bmp.Dispose();
+                if (bmpResultImage != null)
+                    bmpResultImage.Dispose();
+            }
 
         }
 
