@@ -39,9 +39,9 @@ namespace iTrace
                 serialNumber = pReader.GetSerialNumberByCompany(bmp, ref bmpResultImage);
                 context.Response.Write("Serial Number: " + serialNumber);
             }
-            catch (Orbid2DMILib.RaM.ReadAMarkException var)
+            catch (Orbid2DMILib.RaM.ReadAMarkException ex)
             {
-                context.Response.Write("Error" + var);
+                context.Response.Write("Error" + ex);
             }
             finally
             {
